@@ -43,8 +43,14 @@ namespace CopyFileImage.Tests
         [Fact]
         public void CopiesNothingWithoutTwoArgumentsOrSource()
         {
+            var error = new StringWriter();
+            Console.SetError(error);
             Assert.False(Directory.Exists(Run(null, "in")));
+            Assert.Equal(0, Environment.ExitCode);
             Assert.Empty(Directory.GetFiles(Run(null, "missing", "a")));
+            Assert.Equal(1, Environment.ExitCode);
+            Assert.Contains("missing", error.ToString());
+            Environment.ExitCode = 0;
         }
     }
 }
